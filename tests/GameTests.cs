@@ -13,13 +13,7 @@ public class GameTests
     {
         Play.Fresh();
         Program.Boot();
-        int frames = 0;
-        while (Engine.scene == "LoadScene")
-        {
-            Engine.Frame();
-            frames++;
-        }
-        Assert.InRange(frames / 60.0, 2.98, 3.05);
+        Assert.InRange(Play.SecondsIn("LoadScene"), 2.98, 3.05);
         Program.Settle();
         Assert.StartsWith("== StartScene ==\nbuttons: play\n", Play.Screen);
     }
@@ -157,13 +151,7 @@ public class GameTests
         Program.Play("tap reset");
         Engine.Frame();
         Assert.Equal("ResetScene", Engine.scene);
-        int frames = 0;
-        while (Engine.scene == "ResetScene")
-        {
-            Engine.Frame();
-            frames++;
-        }
-        Assert.InRange(frames / 60.0, 2.48, 2.55);
+        Assert.InRange(Play.SecondsIn("ResetScene"), 2.48, 2.55);
         Program.Settle();
         Assert.Contains("level: 4 of 151", Play.Screen);
     }

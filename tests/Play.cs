@@ -48,6 +48,20 @@ static class Play
         return Do("tap play");
     }
 
+    /// <summary>
+    /// Runs frames while the scene stands; the seconds they took.
+    /// </summary>
+    public static double SecondsIn(string scene)
+    {
+        int frames = 0;
+        while (Engine.scene == scene)
+        {
+            Engine.Frame();
+            frames++;
+        }
+        return frames / 60.0;
+    }
+
     public static string Do(string line)
     {
         Program.Play(line);

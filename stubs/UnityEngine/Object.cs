@@ -119,6 +119,8 @@ namespace UnityEngine
             components.Add(component);
             if (component is MonoBehaviour behaviour)
             {
+                // A clone wakes and starts on its own.
+                behaviour.awake = behaviour.started = false;
                 Engine.behaviours.Add(behaviour);
             }
             return component;
