@@ -206,8 +206,8 @@ public class StrUtils : MonoBehaviour {
       for (int j = 0; j < nextWordsLst.Count; j++) {
         if (StrContain_Head (nextWordsLst [j], currStr)) {
           foundIt = true;
-          lastStr = lastStr + "," + nextWordsLst [j];
-          WordTreeLst (words, nextWordsLst [j], lastStr);
+          string nextStr = lastStr + "," + nextWordsLst [j];
+          WordTreeLst (words, nextWordsLst [j], nextStr);
         }
       }
       if(!foundIt) {
@@ -365,8 +365,8 @@ public class StrUtils : MonoBehaviour {
   private List<string> FilterAZ(List<string> lst0, List<string> lst1) {
     List<string> oriLst = new List<string> ();
 
-    for (int i = 0; i < lst0.Count; i++) {
-      string s0 = lst0 [i];
+    while (lst0.Count > 0) {
+      string s0 = lst0 [0];
       string combinedStr = s0;
 
       // Entries may already be "key,..."; only the part before the first comma is matched, while

@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 public class StrUtilsTests
@@ -30,5 +34,28 @@ public class StrUtilsTests
         {
             Directory.SetCurrentDirectory(cwd);
         }
+    }
+
+    [Fact]
+    public void ChainHelpersMatchEveryEntryAndKeepEachBranchApart()
+    {
+        StrUtils tool = new GameObject("StrUtils").AddComponent<StrUtils>();
+        object Call(string name, params object[] args) => typeof(StrUtils)
+            .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, args.Select(a => a.GetType()).ToArray())
+            .Invoke(tool, args);
+        List<string> heads = new List<string> { "ten", "pot" };
+        Assert.Equal(new[] { "ten,teen", "pot,pout" }, (List<string>)Call("FilterAZ", heads, new List<string> { "teen", "pout" }));
+        TextWriter console = Console.Out;
+        StringWriter logged = new StringWriter();
+        Console.SetOut(logged);
+        try
+        {
+            Call("WordTreeLst", new[] { "car", "card", "care", "cards" }, "car", "car");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Equal(new[] { "car,card,cards", "car,care" }, logged.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
     }
 }
