@@ -80,7 +80,9 @@ public class Ads : MonoBehaviour
 
     public void RequestInterstitial()
     {
-        // Each request builds a new interstitial object, replacing the previous one.
+        // Each request builds a new interstitial object, destroying the previous one.
+        if (interstial != null)
+            interstial.Destroy();
         interstial = new InterstitialAd(admobAdsId);
         AdRequest request = new AdRequest.Builder().Build();
         interstial.LoadAd(request);

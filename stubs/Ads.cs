@@ -58,6 +58,11 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("Ad: AdMob interstitial " + adUnitId);
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 
     public class AdRequest
