@@ -43,19 +43,9 @@ public class StrUtilsTests
         object Call(string name, params object[] args) => typeof(StrUtils)
             .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, args.Select(a => a.GetType()).ToArray())
             .Invoke(tool, args);
-        List<string> heads = new List<string> { "ten", "pot" };
-        Assert.Equal(new[] { "ten,teen", "pot,pout" }, (List<string>)Call("FilterAZ", heads, new List<string> { "teen", "pout" }));
-        TextWriter console = Console.Out;
-        StringWriter logged = new StringWriter();
-        Console.SetOut(logged);
-        try
-        {
-            Call("WordTreeLst", new[] { "car", "card", "care", "cards" }, "car", "car");
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.Equal(new[] { "car,card,cards", "car,care" }, logged.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+        Assert.Equal(new[] { "ten,teen", "pot,pout" }, (List<string>)Call("FilterAZ", new List<string> { "ten", "pot" }, new List<string> { "teen", "pout" }));
+        Play.Fresh();
+        Call("WordTreeLst", new[] { "car", "card", "care", "cards" }, "car", "car");
+        Assert.Equal(new[] { "car,card,cards", "car,care" }, Play.Said().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
     }
 }
