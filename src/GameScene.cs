@@ -1177,8 +1177,6 @@ public class GameScene : MonoBehaviour
     void GetLevelInfo(string fileName)
     {
 
-        int dataLineSize = 6;
-
         List<string> localLst = new List<string>();
 
         TextAsset tasset = Resources.Load(fileName) as TextAsset;
@@ -1248,7 +1246,7 @@ public class GameScene : MonoBehaviour
         float newHeight = fraction * height;
 
         float w = _width / col;
-        float h = (height - newHeight) / (float)row;
+        float h = (height - newHeight) / row;
 
         Vector2[,] posArr = new Vector2[row, col];
 

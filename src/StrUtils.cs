@@ -623,10 +623,6 @@ public class StrUtils : MonoBehaviour {
   /// words from lst1. The returned list is lst0 itself.
   /// </summary>
   private List<string> FilteredStr2(List<string> lst0, List<string> lst1, int min_length) {
-    List<string> outLst = new List<string> ();
-    int lst1Count = lst1.Count;
-    int strCount = 0;
-
     for (int i = 0; i < lst0.Count; i++) {
       string lst0Str = string.Empty;
       if (lst0[i].Length > min_length) {
