@@ -1189,7 +1189,7 @@ public class GameScene : MonoBehaviour
             localLst.Add(arr[i]);
         }
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < numRow; i++)
         {
             
             string[] array = localLst[i].Split(',');
