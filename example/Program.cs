@@ -143,7 +143,7 @@ public static class Program
     /// </summary>
     static SpriteRenderer[][] Tiles(bool clues)
     {
-        return UnityEngine.Object.FindObjectsOfType<SpriteRenderer>().Where(r => (r.sortingOrder == Common.LETTER_ODER) != clues)
+        return UnityEngine.Object.FindObjectsOfType<SpriteRenderer>().Where(r => (r.sortingOrder == Common.LETTER_ORDER) != clues)
             .GroupBy(r => Math.Round(OnScreen(r).y)).OrderByDescending(g => g.Key)
             .Select(g => g.OrderBy(r => OnScreen(r).x).ToArray()).ToArray();
     }

@@ -14,7 +14,7 @@ public class Ads : MonoBehaviour
 
     private string gameId;
     private string admobAdsId;
-    InterstitialAd interstial;
+    InterstitialAd interstitial;
 
     public static Ads instance;
 
@@ -81,19 +81,19 @@ public class Ads : MonoBehaviour
     public void RequestInterstitial()
     {
         // Each request builds a new interstitial object, destroying the previous one.
-        if (interstial != null)
-            interstial.Destroy();
-        interstial = new InterstitialAd(admobAdsId);
+        if (interstitial != null)
+            interstitial.Destroy();
+        interstitial = new InterstitialAd(admobAdsId);
         AdRequest request = new AdRequest.Builder().Build();
-        interstial.LoadAd(request);
+        interstitial.LoadAd(request);
     }
 
     public void ShowInterstitial()
     {
         // Throws if RequestInterstitial has not run yet, because the field is still null.
-        if (interstial.IsLoaded())
+        if (interstitial.IsLoaded())
         {
-            interstial.Show();
+            interstitial.Show();
         }
     }
 

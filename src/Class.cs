@@ -8,7 +8,7 @@ public class Common : MonoBehaviour
     /// <summary>
     /// Shared tuning constants for layout and scaling; MAX_LEVEL caps the level count.
     /// </summary>
-    public static int LETTER_ODER = 22;
+    public static int LETTER_ORDER = 22;
     public static float STD_SC = 0.8f;
     public static float C_SLIDE = 1.7f;
 

@@ -187,7 +187,7 @@ public class GameScene : MonoBehaviour
 
                 // Each letter object is named by its letter, and the drag later builds the spelled
                 // word from those names.
-                letters[i, j] = InstGO(letterPrefab, gPosArr[i, j], gDesignWidth, letterStr[i, j], Common.LETTER_ODER);
+                letters[i, j] = InstGO(letterPrefab, gPosArr[i, j], gDesignWidth, letterStr[i, j], Common.LETTER_ORDER);
             }
         }
 
@@ -949,10 +949,10 @@ public class GameScene : MonoBehaviour
 
         goReturn.name = name;
 
-        TextMeshPro txtMash = goReturn.GetComponentInChildren<TextMeshPro>();
+        TextMeshPro txtMesh = goReturn.GetComponentInChildren<TextMeshPro>();
 
-        txtMash.text = name;
-        txtMash.sortingOrder = zOrder + 100;
+        txtMesh.text = name;
+        txtMesh.sortingOrder = zOrder + 100;
 
         return goReturn;
     }
